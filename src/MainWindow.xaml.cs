@@ -30,9 +30,6 @@ namespace WFRPGHelper
         public MainWindow()
         {
             this.InitializeComponent();
-            // The window is its own binding source, so the collection properties below must exist
-            // before the bindings read them.
-            this.DataContext = this;
 
             this.RangeCatergories = Categories.RangedCats;
             this.RangeModifiers = new ObservableCollection<string>();
@@ -47,6 +44,10 @@ namespace WFRPGHelper
             // Each entry is "key,value". Button_AddSkill splits on the first comma, so neither key
             // nor value may contain a comma.
             this.PossibleSkills = new ObservableCollection<string>(Actors.Standard.AdvancedSkills.Select(p => p.Key + "," + p.Value));
+
+            // The window is its own binding source, so the collection properties above must exist
+            // before the bindings read them.
+            this.DataContext = this;
         }
 
         public ObservableCollection<Characteristic> ActorCharacteristics { get; set; }

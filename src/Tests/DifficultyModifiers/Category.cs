@@ -28,6 +28,7 @@ namespace WFRPGHelper.Tests.DifficultyModifiers
             {"Very Very Very Easy", DifficultyTable.VeryVeryVeryEasy },
             {"Very Very Easy", DifficultyTable.VeryVeryEasy },
             {"Very Easy", DifficultyTable.VeryEasy },
+            {"Really Easy", DifficultyTable.ReallyEasy },
             {"Easy", DifficultyTable.Easy },
             {"Quite Easy", DifficultyTable.QuiteEasy },
             {"Average", DifficultyTable.Average},
