@@ -55,7 +55,6 @@ namespace WFRPGHelper.UnitTests
 
             AdvancedSkills added = actor.Advances.Last();
             Assert.Equal("Ranged", added.Name);
-            Assert.Contains("Ranged", added.Name);
             actor.Characteristics.First(c => c.Name == "BS").Original = new Number(42);
             Assert.Equal(42, added.Value.Value);
         }
