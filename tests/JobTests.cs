@@ -125,6 +125,7 @@ namespace WFRPGHelper.UnitTests
             Assert.True(test.Success);
             Assert.Equal(1, test.SuccessLevels);
             Assert.Equal(CriticalType.None, test.AttackerCrit);
+            Assert.True(new RangeTest(40, 60, modifiers).Success);
         }
     }
 }

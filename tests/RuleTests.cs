@@ -48,6 +48,12 @@ namespace WFRPGHelper.UnitTests
         }
 
         [Fact]
+        public void ExtendedTestCountsRollEqualToTargetAsSuccess()
+        {
+            Assert.Equal(CriticalType.DecimalCriticalSuccess, new ExtendedTest(DifficultyTable.Challenging, 1).TakeTest(50, 50));
+        }
+
+        [Fact]
         public void OpposedTieGoesToHigherSkillThenToDefence()
         {
             Assert.True(new Melee(45, 35, 40, 30, 0, 0).AttackDefeatsDefence);
@@ -90,6 +96,18 @@ namespace WFRPGHelper.UnitTests
             Assert.Equal(30, actor.Advances.First(s => s.Name == "Melee (Basic)").Value.Value);
             Assert.Equal(15, actor.Advances.First(s => s.Name == "Dodge").Value.Value);
             Assert.Equal(0, actor.Characteristics.First(c => c.Name == "Ag").Value.Value);
+        }
+
+        [Fact]
+        public void GoLastInTheConditionListTakesItsPenaltyAndEndsWithTheTurn()
+        {
+            var conditions = new List<ICondition> { new GoLast("Go last") };
+
+            conditions.ForEach(c => c.StartGo());
+            Assert.Equal(-100, conditions[0].Modifiers.Single().Value);
+            RemoveConditions.EndTurn(1, conditions);
+
+            Assert.Empty(conditions);
         }
     }
 }

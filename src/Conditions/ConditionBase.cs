@@ -19,14 +19,14 @@ namespace WFRPGHelper.Conditions
         public string Description { get => this.discription; }
 
         /// <summary>
-        /// These do nothing here. GoLast hides them with new, so calls made through the base or
-        /// interface type reach these empty versions.
+        /// These do nothing here. GoLast overrides them, so calls made through the base or
+        /// interface type reach its versions.
         /// </summary>
-        public void EndGo()
+        public virtual void EndGo()
         {
         }
 
-        public void StartGo()
+        public virtual void StartGo()
         {
         }
     }

@@ -15,7 +15,7 @@ namespace WFRPGHelper.Conditions
         /// <summary>
         /// Clears the initiative penalty only after a go has started.
         /// </summary>
-        public new void EndGo()
+        public override void EndGo()
         {
             if (GoHasStarted)
             {
@@ -23,7 +23,7 @@ namespace WFRPGHelper.Conditions
             }
         }
 
-        public new void StartGo()
+        public override void StartGo()
         {
             GoHasStarted = true;
             // Each call adds another -100 Initiative modifier, so calling it twice stacks the

@@ -20,8 +20,16 @@ namespace WFRPGHelper.Converter
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Convert.ToInt32 throws FormatException on non-numeric text and gives 0 for null.
-            return new Number(System.Convert.ToInt32(value));
+            // Convert.ToInt32 gives 0 for null; text that is not a whole number gives no value, so
+            // the binding rejects the input.
+            try
+            {
+                return new Number(System.Convert.ToInt32(value));
+            }
+            catch (Exception e) when (e is FormatException || e is OverflowException)
+            {
+                return System.Windows.DependencyProperty.UnsetValue;
+            }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace WFRPGHelper.Tests
             this.currentTestLevel += (skill / 10) + (this.TestDifficultyLevel / 10) - (roll / 10);
             // This check uses the target from skill plus difficulty, which is separate from the
             // running total, and it only decides which kind of critical applies.
-            bool success = roll < skill + this.TestDifficultyLevel;
+            bool success = roll <= skill + this.TestDifficultyLevel;
             this.currentCrit = CheckForCrits(roll, success);
             return this.currentCrit;
         }

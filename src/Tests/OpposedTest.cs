@@ -19,7 +19,7 @@ namespace WFRPGHelper.Tests
 
         public bool SuccessfulAttack
         {
-            // Unlike Test, a roll equal to the target succeeds here, and difficulty plays no part.
+            // As in Test, a roll equal to the target succeeds; difficulty plays no part here.
             get => 0 <= this.attackSkill + (this.attackerModifier * 10) - this.attackRoll;
         }
 

@@ -15,13 +15,12 @@ namespace WFRPGHelper.Tests
         }
 
         /// <summary>
-        /// This is a strict comparison, so a roll equal to the target fails. Skill 40 at
-        /// Challenging (0) needs 39 or lower.
+        /// A roll equal to the target succeeds. Skill 40 at Challenging (0) needs 40 or lower.
         /// </summary>
         public new bool Success
         {
             get =>
-                roll < skill + this.TestDifficultyLevel;
+                roll <= skill + this.TestDifficultyLevel;
 
         }
 
