@@ -200,14 +200,14 @@ namespace WFRPGHelper
         {
             // The skill is read back from the displayed TextBlock text, so with no skill selected
             // it falls back to RollConverter's default.
-            int adS = this.RollConverter(this.CurrentSkillMelee.Text);
+            int aS = this.RollConverter(this.CurrentSkillMelee.Text);
             int aR = this.RollConverter(this.AttackerRoll.Text);
             int aA = this.AdvantageConverter(this.AttackerAdvantage.Text);
             int dS = this.RollConverter(this.DefenderSkill.Text);
             int dR = this.RollConverter(this.DefenderRoll.Text);
             int dA = this.AdvantageConverter(this.DefenderAdvantage.Text);
 
-            Melee test = new Melee(adS, aR, dS, dR, aA, dA);
+            Melee test = new Melee(aS, aR, dS, dR, aA, dA);
 
             this.Results.Text = CalculateTestString(test);
         }
@@ -315,12 +315,12 @@ namespace WFRPGHelper
 
         private void Button_ClickRange(object sender, RoutedEventArgs e)
         {
-            int aR = this.RollConverter(this.ShooterSkill.Text);
-            int aC = this.RollConverter(this.ShooterRoll.Text);
+            int skill = this.RollConverter(this.ShooterSkill.Text);
+            int roll = this.RollConverter(this.ShooterRoll.Text);
 
             // The shot uses the modifiers gathered at the last category selection change; before
             // any change the list is empty.
-            RangeTest test = new RangeTest(aR, aC, this.allRangeMod);
+            RangeTest test = new RangeTest(skill, roll, this.allRangeMod);
 
             this.RangeResults.Text = CalculateRangeString(test);
         }
@@ -350,25 +350,25 @@ namespace WFRPGHelper
 
         private void AttackerSkill_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            Binding b1 = new Binding("Value");
+            Binding binding = new Binding("Value");
             // A fresh binding is created for each selection so the TextBlock follows the selected
             // skill's Value through its change notifications.
-            b1.Source = this.AttackerSkill.SelectedItem;
-            BindingOperations.SetBinding(this.CurrentSkillMelee, TextBlock.TextProperty, b1);
+            binding.Source = this.AttackerSkill.SelectedItem;
+            BindingOperations.SetBinding(this.CurrentSkillMelee, TextBlock.TextProperty, binding);
         }
 
         private void RangedSkill_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            Binding b1 = new Binding("Value");
-            b1.Source = this.ShooterSkillSelection.SelectedItem;
-            BindingOperations.SetBinding(this.ShooterSkill, TextBlock.TextProperty, b1);
+            Binding binding = new Binding("Value");
+            binding.Source = this.ShooterSkillSelection.SelectedItem;
+            BindingOperations.SetBinding(this.ShooterSkill, TextBlock.TextProperty, binding);
         }
 
         private void Skill_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            Binding b1 = new Binding("Value");
-            b1.Source = this.SkillSelection.SelectedItem;
-            BindingOperations.SetBinding(this.Skill, TextBlock.TextProperty, b1);
+            Binding binding = new Binding("Value");
+            binding.Source = this.SkillSelection.SelectedItem;
+            BindingOperations.SetBinding(this.Skill, TextBlock.TextProperty, binding);
         }
 
         private void SpecialisationChanged(object sender, TextChangedEventArgs e)

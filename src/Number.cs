@@ -20,14 +20,14 @@ namespace WFRPGHelper
         public Number(int units, int tens)
         {
             // A d100 roll of 0 on both dice counts as 100, so tens 0 and units 0 give 100, not 0.
-            int c = (tens * 10) + units;
-            if (c == 0)
+            int number = (tens * 10) + units;
+            if (number == 0)
             {
-                c = 100;
+                number = 100;
             }
 
             // The value is kept in 0..100; tens 12 and units 5 give 125, which is clamped to 100.
-            this.Value = Math.Max(Math.Min(100, c), 0);
+            this.Value = Math.Max(Math.Min(100, number), 0);
         }
 
         public Number(int number)
