@@ -8,7 +8,7 @@ namespace WFRPGHelper.Conditions
         public static void EndTurn(int turn, List<ICondition> conditions)
         {
             // Go conditions
-            foreach (GoLast goLast in conditions.Where(c => c.GetType().Equals(typeof(GoLast))).Select(c => c as GoLast).ToList())
+            foreach (GoLast goLast in conditions.Where(c => c.GetType().Equals(typeof(GoLast))).ToList())
             {
                 if (goLast.GoHasStarted)
                 {

@@ -19,10 +19,7 @@ namespace WFRPGHelper.Tests.DifficultyModifiers
         {
             // Clamps to ±90. A sum that is not a multiple of 10 is not in the array, so IndexOf
             // returns -1 and the cast gives an undefined enum value.
-            int mod = Math.Max(-90, Math.Min(modifier, 90));
-
-
-            return (DifficultyTable)(Array.IndexOf(testDifficultyModifier, mod));
+            return (DifficultyTable)Array.IndexOf(testDifficultyModifier, Math.Max(-90, Math.Min(modifier, 90)));
         }
     }
 }
