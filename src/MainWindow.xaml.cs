@@ -200,14 +200,14 @@ namespace WFRPGHelper
         {
             // The skill is read back from the displayed TextBlock text, so with no skill selected
             // it falls back to RollConverter's default.
-            int aS = this.RollConverter(this.CurrentSkillMelee.Text);
+            int adS = this.RollConverter(this.CurrentSkillMelee.Text);
             int aR = this.RollConverter(this.AttackerRoll.Text);
             int aA = this.AdvantageConverter(this.AttackerAdvantage.Text);
             int dS = this.RollConverter(this.DefenderSkill.Text);
             int dR = this.RollConverter(this.DefenderRoll.Text);
             int dA = this.AdvantageConverter(this.DefenderAdvantage.Text);
 
-            Melee test = new Melee(aS, aR, dS, dR, aA, dA);
+            Melee test = new Melee(adS, aR, dS, dR, aA, dA);
 
             this.Results.Text = CalculateTestString(test);
         }
